@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -130,7 +129,6 @@ namespace ChartAnnotation
             double min = visibleDatafeed.Select(x => x.Low).Min();
             double max = visibleDatafeed.Select(x => x.High).Max();
 
-            LinearAxis verticalAxis = chart.VerticalAxis as LinearAxis;
             verticalAxis.Minimum = min;
             verticalAxis.Maximum = max;
 

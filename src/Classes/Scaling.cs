@@ -46,9 +46,7 @@ namespace ChartAnnotation.Classes
             // The handler check avoids a NullReferenceException when nothing is bound yet.
             if (PropertyChanged != null)
             {
-                var e = new PropertyChangedEventArgs(propertyName);
-
-                PropertyChanged(this, e);
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
 
