@@ -73,24 +73,24 @@ namespace ChartAnnotation
 
             candleStick.ItemsSource = datafeed;
 
-            LineSeries upSignals = new LineSeries();
-            upSignals.Stroke = Brushes.Transparent;
-            upSignals.ValueBinding = new PropertyNameDataPointBinding("Signal");
-            upSignals.CategoryBinding = new PropertyNameDataPointBinding("Category");
+            LineSeries sellSignals = new LineSeries();
+            sellSignals.Stroke = Brushes.Transparent;
+            sellSignals.ValueBinding = new PropertyNameDataPointBinding("Signal");
+            sellSignals.CategoryBinding = new PropertyNameDataPointBinding("Category");
             // Items with Direction below zero sit at the candle High and get the red, inverted
             // triangle.
-            upSignals.PointTemplate = new DataTemplate() { VisualTree = GeometryCode(-1) };
-            upSignals.ItemsSource = datafeed.Where(x => x.Direction < 0);
-            chart.Series.Add(upSignals);
+            sellSignals.PointTemplate = new DataTemplate() { VisualTree = CreateMarkerFactory(-1) };
+            sellSignals.ItemsSource = datafeed.Where(x => x.Direction < 0);
+            chart.Series.Add(sellSignals);
 
-            LineSeries downSignals = new LineSeries();
-            downSignals.Stroke = Brushes.Transparent;
-            downSignals.ValueBinding = new PropertyNameDataPointBinding("Signal");
-            downSignals.CategoryBinding = new PropertyNameDataPointBinding("Category");
-            downSignals.PointTemplate = new DataTemplate() { VisualTree = GeometryCode(1) };
+            LineSeries buySignals = new LineSeries();
+            buySignals.Stroke = Brushes.Transparent;
+            buySignals.ValueBinding = new PropertyNameDataPointBinding("Signal");
+            buySignals.CategoryBinding = new PropertyNameDataPointBinding("Category");
+            buySignals.PointTemplate = new DataTemplate() { VisualTree = CreateMarkerFactory(1) };
             // Items with Direction zero have no Signal set and appear in neither marker series.
-            downSignals.ItemsSource = datafeed.Where(x => x.Direction > 0);
-            chart.Series.Add(downSignals);
+            buySignals.ItemsSource = datafeed.Where(x => x.Direction > 0);
+            chart.Series.Add(buySignals);
         }
 
         private void chart_Loaded(object sender, RoutedEventArgs e)
@@ -154,7 +154,7 @@ namespace ChartAnnotation
         /// Builds a unit triangle template, green and pointing up for positive direction, red and
         /// rotated for negative.
         /// </summary>
-        FrameworkElementFactory GeometryCode(int direction)
+        FrameworkElementFactory CreateMarkerFactory(int direction)
         {
             FrameworkElementFactory factory = new FrameworkElementFactory(typeof(System.Windows.Shapes.Path));
 
